@@ -99,22 +99,22 @@ namespace CALTETIX.LorsaVel.Jmss.JAPI.Interop
 			// The native value counts seconds; 10000 * 1000 turns seconds into 100 ns DateTime
 			// ticks, measured from year 1 at this point.
 			this.BgnTime = new DateTime((long)s_JmssJobInfo.tBgn * 10000 * 1000);
-			// Moving from year 1 forward by 1969 years makes the count start at 1970-01-01; for
-			// example a value of 86400 becomes 1970-01-02 00:00.
-			this.BgnTime = this.BgnTime.AddYears(1969);
+			// Adding the ticks of 1970-01-01 makes the count start there, with the leap days of
+			// 1970 onward; for example a value of 86400 becomes 1970-01-02 00:00.
+			this.BgnTime = this.BgnTime.AddTicks(new DateTime(1970, 1, 1).Ticks);
 			// A fixed +9 hour offset is added instead of using the machine's time zone, so results
 			// do not change with local zone or daylight saving; 0 becomes 1970-01-01 09:00.
 			this.BgnTime = this.BgnTime.AddHours(9);
 			// Same conversion as BgnTime; keep the three steps together and in this order.
 			this.EndTime = new DateTime((long)s_JmssJobInfo.tEnd * 10000 * 1000);
-			this.EndTime = this.EndTime.AddYears(1969);
+			this.EndTime = this.EndTime.AddTicks(new DateTime(1970, 1, 1).Ticks);
 			this.EndTime = this.EndTime.AddHours(9);
 			this.RepeatInterval		= (int)s_JmssJobInfo.dwRepeatInterval;	//繰り返し間隔１００ｍｓｅｃ単位
 			this.RepeatMaxCount		= (int)s_JmssJobInfo.dwRepeatMaxCount;	//繰り返し最大回数
 			// A native 0 means the repeat limit comes from RepeatMaxCount, but after conversion it
 			// reads as 1970-01-01 09:00.
 			this.RepeatEndTime = new DateTime((long)s_JmssJobInfo.tEndTime * 10000 * 1000);;	//繰り返し終了時刻０はRepeatMaxCount指定
-			this.RepeatEndTime = this.RepeatEndTime.AddYears(1969);
+			this.RepeatEndTime = this.RepeatEndTime.AddTicks(new DateTime(1970, 1, 1).Ticks);
 			this.RepeatEndTime = this.RepeatEndTime.AddHours(9);
 			this.RepeatCount		= (int)s_JmssJobInfo.dwRepeatCount;	//繰り返し実行回数
 			this.EventID			= (string)s_JmssJobInfo.caEventID ;	//イベントID
@@ -222,16 +222,16 @@ namespace CALTETIX.LorsaVel.Jmss.JAPI.Interop
 			// Seconds become ticks, then shift to 1970 and add a fixed +9 hours, as in
 			// JMSSJOBINFO.
 			this.BgnTime = new DateTime((long)s_JmssJobInfo.tBgn * 10000 * 1000);
-			this.BgnTime = this.BgnTime.AddYears(1969);
+			this.BgnTime = this.BgnTime.AddTicks(new DateTime(1970, 1, 1).Ticks);
 			this.BgnTime = this.BgnTime.AddHours(9);
 			this.EndTime = new DateTime((long)s_JmssJobInfo.tEnd * 10000 * 1000);
-			this.EndTime = this.EndTime.AddYears(1969);
+			this.EndTime = this.EndTime.AddTicks(new DateTime(1970, 1, 1).Ticks);
 			this.EndTime = this.EndTime.AddHours(9);
 			this.RepeatInterval		= (int)s_JmssJobInfo.dwRepeatInterval;	//繰り返し間隔１００ｍｓｅｃ単位
 			this.RepeatMaxCount		= (int)s_JmssJobInfo.dwRepeatMaxCount;	//繰り返し最大回数
 			// As in JMSSJOBINFO, a native 0 becomes 1970-01-01 09:00 here.
 			this.RepeatEndTime = new DateTime((long)s_JmssJobInfo.tEndTime * 10000 * 1000);;	//繰り返し終了時刻０はRepeatMaxCount指定
-			this.RepeatEndTime = this.RepeatEndTime.AddYears(1969);
+			this.RepeatEndTime = this.RepeatEndTime.AddTicks(new DateTime(1970, 1, 1).Ticks);
 			this.RepeatEndTime = this.RepeatEndTime.AddHours(9);
 			this.RepeatCount		= (int)s_JmssJobInfo.dwRepeatCount;	//繰り返し実行回数
 			this.EventID			= (string)s_JmssJobInfo.caEventID ;	//イベントID
