@@ -129,7 +129,7 @@ static int server_ok(const char *s)
 {
 	char h[256] = "", h15[16];
 	gethostname(h, sizeof h - 1);
-	host(h15, sizeof h15);
+	cp(h15, sizeof h15, h);
 	return !s || !*s || !strcmp(s, "localhost") || !strcmp(s, h) || !strcmp(s, h15);
 }
 
@@ -603,13 +603,14 @@ int JmssReportEvent(int mode, int type, const char *msg)
 	static const char *types[] = { "INFORMATION", "WARNING", "ERROR" };
 	const char *modes = mode == 0x10000 ? "MANAGER" : mode == 0x20000 ? "PAGER" : mode == 0x30000 ? "MANAGER+PAGER" : NULL;
 	char p[PATH_MAX + 16];
+	int jobno = own_jobno();
 	FILE *f;
 	if (!modes || type < 0 || type > 2) return JMSS_PARAM_ERROR;
 	begin();
 	snprintf(p, sizeof p, "%s/report.log", dir);
 	if ((f = fopen(p, "ae"))) {
 		fprintf(f, "%s %s", modes, types[type]);
-		if (own_jobno() > 0) fprintf(f, " job %d", own_jobno());
+		if (jobno > 0) fprintf(f, " job %d", jobno);
 		fprintf(f, ": %s\n", msg ? msg : "");
 		fclose(f);
 	}
